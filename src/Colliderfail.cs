@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class Colliderfail : MonoBehaviour {
+
+	void Start () {
+	
+	}
+
+	void Update () {
+	
+	}
+}
