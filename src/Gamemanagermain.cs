@@ -207,7 +207,7 @@ public class Gamemanagermain : MonoBehaviour {
 	public void onquit(){
 		AdsManager.Instance.ShowUnityAdd ();
 		pausepanel.SetActive (false);
-		quitpanel.SetActive (false);
+		quitpanel.SetActive (true);
 		Time.timeScale = 0.0001f;
 		AudioListener.volume = 0;
 	}
