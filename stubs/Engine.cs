@@ -12,8 +12,10 @@ namespace UnityEngine
 	{
 		public static List<(string name, Action build)> scenes = new List<(string, Action)>();
 		public static List<GameObject> objects = new List<GameObject>();
-		public static int current = -1, pending = -1;
-		public static bool loading, quit;
+		public static int current = -1;
+		public static bool quit;
+		internal static int pending = -1;
+		internal static bool loading;
 
 		// A new run of the game on these scenes, in build order: scene 0 is loaded first.
 		public static void Start(List<(string, Action)> buildScenes)
