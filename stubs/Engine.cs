@@ -69,7 +69,6 @@ namespace UnityEngine
 		public static void Frame(float seconds)
 		{
 			Time.deltaTime = seconds * Time.timeScale;
-			Settle();
 			foreach (MonoBehaviour b in Active())
 				if (b.started && b.gameObject.activeInHierarchy) Call(b, "Update");
 			Input.keyDown = null;
