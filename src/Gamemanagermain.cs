@@ -178,7 +178,7 @@ public class Gamemanagermain : MonoBehaviour {
 		startpanel.SetActive (false);
 		Application.LoadLevel (1);
 		Time.timeScale = 1;
-		AudioListener.volume = 0;
+		AudioListener.volume = 1;
 	}
 
 	public void onnextlevel(){
@@ -222,7 +222,7 @@ public class Gamemanagermain : MonoBehaviour {
 
 	public void onno(){
 		Time.timeScale = 1;
-		AudioListener.volume = 0;
+		AudioListener.volume = 1;
 		quitpanel.SetActive (false);
 	}
 
@@ -238,6 +238,8 @@ public class Gamemanagermain : MonoBehaviour {
 		AdsManager.Instance.ShowBannerAtTop ();
 			onlevelcompletea=false;
 		}
+		// Stops the countdown in Update, so a won level can't fail at zero.
+		enabled = false;
 
 		// Raises the stored unlock only past its current value; with Unlocked 3, level 4 stores 4,
 		// while replaying level 2 changes nothing.

@@ -65,12 +65,12 @@ namespace UnityEngine
 			} while (pending >= 0 && !quit);
 		}
 
-		// One frame of this many seconds: Update on each active component, then the input is let go.
+		// One frame of this many seconds: Update on each active, enabled component, then the input is let go.
 		public static void Frame(float seconds)
 		{
 			Time.deltaTime = seconds * Time.timeScale;
 			foreach (MonoBehaviour b in Active())
-				if (b.started && b.gameObject.activeInHierarchy) Call(b, "Update");
+				if (b.started && b.enabled && b.gameObject.activeInHierarchy) Call(b, "Update");
 			Input.keyDown = null;
 			Input.mouseButtonDown = -1;
 			Settle();

@@ -113,6 +113,7 @@ namespace UnityEngine
 	public class MonoBehaviour : Component
 	{
 		internal bool awoken, started;
+		public bool enabled = true;
 		public static void print(object message) { Debug.Log(message); }
 	}
 

@@ -131,8 +131,8 @@ public class JobTests
 		}
 		Assert.StartsWith("scene 3 level | time scale 1 | volume 1 | banner hidden", Play("OnNext", "wait 61", "onRestartpausepanel"));
 		Assert.False(Shows("levelfailpanel"));
-		Assert.Contains("ads shown interstitial", Play("OnNext", "onmainmenu"));
-		Assert.StartsWith("scene 1 menu", Example.Show());
+		Assert.Contains("ads shown interstitial", Play("OnNext", "onpause", "onmainmenu"));
+		Assert.StartsWith("scene 1 menu | time scale 1 | volume 1", Example.Show());
 		Assert.StartsWith("scene 2 levels", Play("OnNext", "onnextlevel"));
 		Assert.StartsWith("scene 3 level | time scale 1 | volume 1 | banner top | ads shown interstitial", Play("OnNext", "showads"));
 	}
@@ -142,7 +142,7 @@ public class JobTests
 	{
 		Assert.StartsWith("scene 3 level | time scale 0.0001 | volume 0 | banner top | ads shown video", Play("OnNext", "onpause", "onquit"));
 		Assert.True(Shows("quitpanel") && !Shows("pausepanel"));
-		Assert.StartsWith("scene 3 level | time scale 1", Type("onno"));
+		Assert.StartsWith("scene 3 level | time scale 1 | volume 1", Type("onno"));
 		Assert.False(Shows("quitpanel"));
 		Assert.EndsWith("| quit", Play("OnNext", "onquit", "onyes").Split('\n')[0]);
 	}
@@ -152,6 +152,8 @@ public class JobTests
 	{
 		Assert.StartsWith("scene 3 level | time scale 1 | volume 1 | banner top | ads shown video", Play("OnPlay", "ButtonClick 1", "onlevelcomplete"));
 		Assert.Contains("ads shown none", Type("onlevelcomplete"));
+		Assert.StartsWith("scene 3 level | time scale 1 | volume 1", Type("wait 61"));
+		Assert.False(Shows("levelfailpanel"));
 		Assert.Equal(1, PlayerPrefs.GetInt("Unlocked"));
 		Type("onnextlevel");
 		Assert.True(!Shows("lock2") && Shows("lock3"));
