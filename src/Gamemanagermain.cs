@@ -49,7 +49,7 @@ public class Gamemanagermain : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		onlevelcompletea = true; //did to show ad one time
+		iscompleteads = true; //did to show ad one time
 		// Resets timeScale to 1 and hides startpanel, so AdsManager.Instance must already exist
 		// when this scene starts.
 		okaybtn ();
@@ -233,10 +233,10 @@ public class Gamemanagermain : MonoBehaviour {
 
 	public void onlevelcomplete(){
 
-		if (onlevelcompletea==true) {
+		if (iscompleteads==true) {
 		AdsManager.Instance.ShowUnityAdd ();
 		AdsManager.Instance.ShowBannerAtTop ();
-			onlevelcompletea=false;
+			iscompleteads=false;
 		}
 		// Stops the countdown in Update, so a won level can't fail at zero.
 		enabled = false;
@@ -288,7 +288,7 @@ public class Gamemanagermain : MonoBehaviour {
 	public GameObject lowaltidue;
 	public GameObject loadingscreen;
 	public GameObject trotlegraph;
-	bool isfailads, onlevelcompletea;
+	bool isfailads, iscompleteads;
 	void Update () {
 
 	
